@@ -1,0 +1,54 @@
+using System;
+using DG.Tweening;
+
+using UnityEngine;
+
+public class Grass : BaseProp
+{
+    private int num;
+
+    private int clickNum;
+
+    // 初始化
+    protected override void Start()
+    {
+        base.Start();
+        // Random.Range with ints excludes the upper bound, so the hidden item sits under one of
+        // holes 1 to 4.
+        num = UnityEngine.Random.Range(1, 5);
+    }
+
+    // 点击事件
+    public void Action(int num2)
+    {
+        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        {
+            return;
+        }
+        clickNum++;
+        int num3 = num2;
+        CloseObj("Grass" + num2);
+        OpenObj("Hole" + num3);
+        // The third dig always ends the stage, even when it uncovers the hidden hole, because this
+        // check runs before the match check.
+        if (clickNum >= 3)
+        {
+            Singleton1<UIGameManager>.Instance.isGameStart = false;
+            OpenObj("BaoAn");
+            GetObj("BaoAn").transform.DOMove(GetObj("BaoAnEnd").transform.position, 2f, false).OnComplete(delegate
+            {
+                CloseObj("XiaoLan");
+                CloseObj("XiaoHuang");
+                OpenObj("XiaoLanCry");
+                OpenObj("XiaoHuangQian");
+                GameOver("爱护花草");
+            });
+        }
+        else if (num3 == num)
+        {
+            // The shared TongLuo object is moved onto whichever hole matched before it is shown.
+            GetObj("TongLuo").transform.position = GetObj("Hole" + num3).transform.position;
+            OpenObj("TongLuo");
+        }
+    }
+}
