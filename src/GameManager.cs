@@ -104,7 +104,7 @@ public class GameManager : Singleton1<GameManager>
     /// </summary>
     public void ShowAdsVedio(System.Action mback, System.Action player = null)
     {
-        AdmobInterface.instance.ShowRewardVideo(mback);
+        TopOnAdsInterface.instance.showVideoAd(mback);
     }
     public void Comment()
     {

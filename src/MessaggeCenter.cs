@@ -23,6 +23,14 @@ public class MessaggeCenter
         {
             throw new Exception("两个方法类型不一致");
         }
+        if (m_MessageCenter.ContainsKey(messageType))
+        {
+            m_MessageCenter[messageType] = (CallBack)m_MessageCenter[messageType] - callBack;
+            if (m_MessageCenter[messageType] == null)
+            {
+                m_MessageCenter.Remove(messageType);
+            }
+        }
     }
     public static void AddListener<T>(MessageType messageType, CallBack<T> callBack)
     {

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public class AchievementData
+{
+    public int id;
+    public string name;
+    public Sprite sprite;
+}

@@ -1,0 +1,6 @@
+[System.Serializable]
+public class MergeItemData
+{
+    public int[] idGrounp;
+    public int mergeId;
+}

@@ -1,0 +1,8 @@
+public enum PeopleType
+{
+    NanZhu,
+    NvZhu,
+    NanEr,
+    NvEr,
+    NPC
+}

@@ -1,0 +1,7 @@
+// Stand-in for the AnyThink SDK's Android client.
+namespace AnyThinkAds.Android
+{
+    public class ATSDKAPIClient
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the AnyThink SDK's native ad view.
+namespace AnyThinkAds.Api
+{
+    public class ATNativeAdView
+    {
+    }
+}

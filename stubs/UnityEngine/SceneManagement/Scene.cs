@@ -1,0 +1,10 @@
+// Stand-in for Unity's Scene.
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene
+    {
+        public string name { get; internal set; }
+
+        public int buildIndex { get; internal set; }
+    }
+}
