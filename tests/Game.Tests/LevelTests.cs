@@ -123,6 +123,7 @@ public class LevelTests
         a.Action();
         Host.Run(3);
         End(t);
+        Assert.Equal(on == "XiaoHuang XiaoZi", Obj("XiaoZiShuang2").activeSelf);
     }
 
     [Fact]
