@@ -7,6 +7,11 @@ using static Scenes;
 
 public class LevelTests
 {
+    public LevelTests()
+    {
+        Host.Reset();
+    }
+
     const string D = "Door BoyDoorClose GirlDoorClose XiaoLan XiaoHuang Boy WaiXing | XiaoLanOpen DoorOpen XiaoLan2 XiaoHuangBack BoyDaLao BoyDoorOpen DaLao XiaoLanBei Girl WaiXingDoorOpen XiaoLanBei2 UFO UFOLight XiaoLanBeiJing GirlDoorOpen XiaoLanBei3 XiaoHuangRun XiaoFen XiaoFenEnd1 XiaoFenEnd2 XiaoHuangReng XiaoLanAngry";
     const string C = "MiMaPanel WaWaJi Coin JiaZi JiaZiStart JiaZiEnd XiaoHuang XiaoLan RedBtn One BaoXianDoor WaWaArea Zero1 LeftPeople NanWaWaEnd | LeftKuang NotBtn NanWaWa NanWaWa2 NvWaWa NvWaWa2 Two Zero Yan Boom";
     const string F = "Kite TiZi XiaoHuang XiaoLan FengZheng | XiaoHuangFang XiaoLanPu FengZhengBad XiaoHuangHei FuTiTree XiaoHuangFu XiaoLanZhai XiaoHuangXiu XiaoLanTake";
