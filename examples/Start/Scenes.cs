@@ -17,11 +17,13 @@ public static class Scenes
 
     /// <summary>
     /// Resets the engine, boots the game from its first scene and runs until StartGame is active
-    /// and the ads have loaded.
+    /// and the ads have loaded. setup runs after the reset, before the boot (saved PlayerPrefs,
+    /// host-set ad SDK state).
     /// </summary>
-    public static void Boot()
+    public static void Boot(Action setup = null)
     {
         Host.Reset();
+        setup?.Invoke();
         SceneManager.sceneLoaded += (scene, mode) =>
         {
             if (scene.name == "Init")
