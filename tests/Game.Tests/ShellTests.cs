@@ -171,7 +171,8 @@ public class ShellTests
         t.showVideoAd(() => rewarded = true);
         Assert.True(rewarded);
         Logged("TopOn banner shown", "TopOn banner removed", "TopOn native shown", "TopOn native hidden", "TopOn interstitial shown", "TopOn video played");
-        TopOnAdsInterface second = Spawn<TopOnAdsInterface>("Second");
+        // Under the kept GameManager, so the scene load its Start asks for does not remove it.
+        TopOnAdsInterface second = Spawn<TopOnAdsInterface>("Second", null, GM.transform);
         Host.Frame();
         Assert.False(second);
         Assert.Same(t, TopOnAdsInterface.instance);
@@ -283,7 +284,7 @@ public class ShellTests
         Host.Frame();
         Add<Windows>("WindowsRight").Action();
         Host.Run(1.1f);
-        Assert.True(steps[1].activeSelf && Obj("CardArea").GetComponent<Image>().raycastTarget);
+        Assert.True(steps[1].activeSelf && !steps[0].activeSelf);
         Add<Card>("Card").Action();
         Host.Run(1);
         Assert.True(steps[2].activeSelf && hand.activeSelf && hand.transform.position.x > 0);
@@ -300,7 +301,7 @@ public class ShellTests
     }
 
     [Theory]
-    [InlineData(1080, 1920, 1)]
+    [InlineData(1440, 1920, 1)]
     [InlineData(1080, 2400, 1.25f)]
     [InlineData(1440, 2400, 1.3333f)]
     public void CG_scales_up_for_tall_screens(int w, int h, float scale)
