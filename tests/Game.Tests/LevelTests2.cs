@@ -207,12 +207,13 @@ public class LevelTests2
             m.Action();
         }
         End(21, title);
-        Assert.Equal(!tap, On("PhoneHei"));
+        m.Action();
+        Assert.Equal(!tap, On("PhoneHei") && !On("Ufo"));
     }
 
-    static WeatherChange Rain(string on)
+    static WeatherChange Rain(string on, int n = 14)
     {
-        L(14, on);
+        L(n, on);
         Add<XiaoHuang>("XiaoHuang");
         Add<XiaoLan>("XiaoLanArea");
         return Add<WeatherChange>("Cloud");
@@ -272,8 +273,7 @@ public class LevelTests2
     [InlineData(13, "XiaoLanArea", 163, "")]
     public void Cat_and_umbrella_act_only_in_level_14(int n, string who, int id, string title)
     {
-        Rain("PengOpen");
-        ui.currentLevel = n;
+        Rain("PengOpen", n);
         GameObject item = Give(id);
         Host.Drop(item, Obj(who));
         End(0.1f, title);
