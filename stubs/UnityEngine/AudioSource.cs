@@ -1,4 +1,4 @@
-// Stand-in for Unity's AudioSource: no sound, only its state and the last clip played.
+// Stand-in for Unity's AudioSource: no sound, only whether it plays.
 namespace UnityEngine
 {
     public class AudioSource : Behaviour
@@ -9,12 +9,9 @@ namespace UnityEngine
 
         public bool isPlaying { get; private set; }
 
-        public AudioClip lastPlayed { get; private set; }
-
         public void Play()
         {
             isPlaying = true;
-            lastPlayed = clip;
         }
 
         public void Pause()
@@ -24,7 +21,6 @@ namespace UnityEngine
 
         public void PlayOneShot(AudioClip clip)
         {
-            lastPlayed = clip;
         }
     }
 }

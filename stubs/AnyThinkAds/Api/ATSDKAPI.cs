@@ -10,9 +10,7 @@ namespace AnyThinkAds.Api
     {
         public const int kATUserLocationUnknown = 0;
         public const int kATUserLocationInEU = 1;
-        public const int kATUserLocationOutOfEU = 2;
         public const int PERSONALIZED = 0;
-        public const int NONPERSONALIZED = 1;
         public const int UNKNOWN = 2;
 
         // Set by the host: where the user is, and the consent level given so far.
