@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
@@ -7,7 +8,7 @@ using UnityEngine.UI;
 public class ItemPack : Singleton<ItemPack>
 {
     public Prop[] props;
-    [UnityEngine.HideInInspector] public Prop currentProp;
+    [HideInInspector] public Prop currentProp;
 
     public void PutIn(Prop prop, Action callBack = null)
     {

@@ -1,6 +1,5 @@
 // Stand-in for Unity's GameObject: components, children through its Transform, and the
 // activation that drives Awake, OnEnable and OnDisable.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -71,11 +70,6 @@ namespace UnityEngine
                 }
             }
             return default(T);
-        }
-
-        internal Component GetComponent(Type type)
-        {
-            return components.Find(type.IsInstanceOfType);
         }
 
         public static GameObject Find(string name)

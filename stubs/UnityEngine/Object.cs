@@ -110,15 +110,11 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
         {
-            GameObject source = original as GameObject ?? (original as Component).gameObject;
+            GameObject source = original as GameObject;
             GameObject clone = source.Clone(parent, worldPositionStays);
             clone.name = source.name + "(Clone)";
             clone.Activate(false);
-            if (original is GameObject)
-            {
-                return clone as T;
-            }
-            return clone.GetComponent(original.GetType()) as T;
+            return clone as T;
         }
     }
 }
