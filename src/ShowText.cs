@@ -15,7 +15,7 @@ public class ShowText : MonoBehaviour
     }
     private void Show()
     {
-        MessaggeCenter.Broadcast(MessageType.ShowText);
+        ShowText2();
     }
     public void ShowText2()
     {

@@ -22,6 +22,10 @@ public class UIGameManager : Singleton<UIGameManager>
 
     public void GameCompelete(string name)
     {
+        if (Ended())
+        {
+            return;
+        }
         isGameStart = false;
         Singleton1<GameManager>.Instance.Next();
         success.gameObject.SetActive(true);
@@ -30,9 +34,19 @@ public class UIGameManager : Singleton<UIGameManager>
 
     public void GameOver(string name)
     {
+        if (Ended())
+        {
+            return;
+        }
         isGameStart = false;
         failTitle.text = name;
         failPanel.SetActive(true);
+    }
+
+    // A level ends once: the first ending's panel stays and a win counts once.
+    bool Ended()
+    {
+        return success.gameObject.activeSelf || failPanel.activeSelf;
     }
 
     public void OnBackBtn()

@@ -15,6 +15,12 @@ public class XiaoZi : BaseProp
     [HideInInspector]
     public float offset;
 
+    void Awake()
+    {
+        // XiaoZiMove's link back is hidden in the inspector, so XiaoZi hands itself over before any Start.
+        xiaoZiMove.xiaoZi = this;
+    }
+
     /// <summary>
     /// 开始播放
     /// </summary>

@@ -43,10 +43,12 @@ public class LevelTests2
 
     static XiaoZi Ride()
     {
-        L(13, "XiaoZi");
+        L(13);
         Obj("XiaoZiEnd").transform.localPosition = new Vector3(600, 0);
+        // As the scene loads: XiaoZi names its XiaoZiMove before its Awake.
         XiaoZi z = Add<XiaoZi>("XiaoZi");
-        Add<XiaoZiMove>("XiaoZiEnd").xiaoZi = z;
+        z.xiaoZiMove = Add<XiaoZiMove>("XiaoZiEnd");
+        Obj("XiaoZi").SetActive(true);
         Add<Ground>("Ground");
         Add<XiaoLan>("XiaoLanArea");
         Host.Frame();
@@ -161,14 +163,35 @@ public class LevelTests2
     [InlineData(118, "XiaoHuang", 129, "XiaoZi")]
     public void XiaoZi_129_and_XiaoHuang_Cos_in_either_order(int a, string first, int b, string second)
     {
-        L(13, "XiaoZi");
-        Add<XiaoZi>("XiaoZi");
+        Ride();
         Add<XiaoHuang>("XiaoHuang");
         Drop(a, first);
         End(2.1f, "");
         Assert.True(ui.isGameStart && !On(first));
         Drop(b, second);
         End(2.1f, null, true);
+    }
+
+    // Level 13: the plain ride's 误会 comes after 独处; the stage: two lifts end in 你的人鱼 twice.
+    [Theory]
+    [InlineData(13)]
+    [InlineData(15)]
+    public void A_level_ends_once_and_a_win_counts_once(int level)
+    {
+        if (level == 13)
+        {
+            Ride();
+            Drop(110, "XiaoZi");
+        }
+        else
+        {
+            L(15, "XiaoLanYuWei");
+            LanGan l = Add<LanGan>("LanGan");
+            l.Action();
+            l.Action();
+        }
+        End(21, null, true);
+        Assert.Equal(4, Singleton1<GameManager>.Instance.currenMaxLevel);
     }
 
     [Theory]

@@ -222,7 +222,7 @@ public class ShellTests
     }
 
     [Fact]
-    public void Message_centre_broadcasts_until_removed_and_ShowText2_toggles()
+    public void Message_centre_broadcasts_until_removed_and_ShowText_toggles_its_label()
     {
         Host.Reset();
         int n = 0;
@@ -234,12 +234,14 @@ public class ShellTests
         MessaggeCenter.Broadcast(MessageType.ShowText);
         Assert.Equal(1, n);
         Text label = Spawn<Text>("Label");
-        ShowText show = Spawn<ShowText>("ShowText", s => s.content = label);
-        show.ShowText2();
+        label.gameObject.SetActive(false);
+        Spawn<ShowText>("ShowText", s => s.content = label);
+        Host.Frame();
+        MessaggeCenter.Broadcast(MessageType.ShowText);
         Assert.Equal("我不好", label.text);
-        Assert.False(label.gameObject.activeSelf);
-        show.ShowText2();
         Assert.True(label.gameObject.activeSelf);
+        MessaggeCenter.Broadcast(MessageType.ShowText);
+        Assert.False(label.gameObject.activeSelf);
     }
 
     [Fact]
@@ -250,9 +252,11 @@ public class ShellTests
         Assert.True(ui.success.gameObject.activeSelf);
         Assert.Equal("小风筝", ui.success.achievementImage.sprite.name);
         Assert.False(ui.success.normalImage.gameObject.activeSelf || ui.isGameStart);
+        ui.success.gameObject.SetActive(false);
         ui.GameCompelete("");
         Assert.True(ui.success.normalImage.gameObject.activeSelf);
         Assert.False(ui.success.achievementImage.gameObject.activeSelf);
+        ui.success.gameObject.SetActive(false);
         ui.GameOver("失误");
         Assert.True(ui.failPanel.activeSelf);
         Assert.Equal("失误", ui.failTitle.text);
