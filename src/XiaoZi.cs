@@ -17,7 +17,8 @@ public class XiaoZi : BaseProp
 
     void Awake()
     {
-        // XiaoZiMove's link back is hidden in the inspector, so XiaoZi hands itself over before any Start.
+        // XiaoZiMove's link back is hidden in the inspector, so XiaoZi hands itself over before
+        // any Start.
         xiaoZiMove.xiaoZi = this;
     }
 
