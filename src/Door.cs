@@ -166,7 +166,7 @@ public class Door : BaseProp
                         {
                             // XiaoHuangRun's duration is scaled by distance so it keeps pace with
                             // XiaoFen's two-second linear run to the same point.
-                            GetObj("XiaoHuangRun").transform.DOMove(GetObj("XiaoFenEnd2").transform.position,GetAnimatorTimer(2, transform.position.x, GetObj("XiaoFenEnd2").transform.position.x, GetObj("XiaoFenEnd2").transform.position.x- GetObj("XiaoFen").transform.position.x) ).SetEase(Ease.Linear);
+                            GetObj("XiaoHuangRun").transform.DOMove(GetObj("XiaoFenEnd2").transform.position,GetAnimatorTimer(2, GetObj("XiaoHuangRun").transform.position.x, GetObj("XiaoFenEnd2").transform.position.x, GetObj("XiaoFenEnd2").transform.position.x- GetObj("XiaoFen").transform.position.x) ).SetEase(Ease.Linear);
                             GetObj("XiaoFen").transform.DOMove(GetObj("XiaoFenEnd2").transform.position, 2).SetEase(Ease.Linear).OnComplete(()=> 
                             {
                                 GameCompelete("秘密");

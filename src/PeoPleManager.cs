@@ -78,9 +78,9 @@ public class PeoPleManager : Singleton<PeoPleManager>
 		haveId.Clear();
 		for (int i = 0; i < m_PeopleDataGrounp.peoplesList.Count; i++)
 		{
-			// A person counts as unlocked when PlayerPrefs has the sprite's instance ID as a
-			// string key. This is the same key ShowPeoPle writes.
-			if (PlayerPrefs.HasKey(m_PeopleDataGrounp.peoplesList[i].sprite.GetInstanceID().ToString()))
+			// A person counts as unlocked when PlayerPrefs has the sprite's name as a key. This is
+			// the same key ShowPeoPle writes.
+			if (PlayerPrefs.HasKey(m_PeopleDataGrounp.peoplesList[i].sprite.name))
 			{
 				haveId.Add(m_PeopleDataGrounp.peoplesList[i].sprite.GetInstanceID());
 			}

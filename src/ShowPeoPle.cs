@@ -8,9 +8,9 @@ public class ShowPeoPle : MonoBehaviour
 	private void OnEnable()
 	{
 		// Only the key's presence marks the sprite as seen. The stored 1 is never read.
-		if (!PlayerPrefs.HasKey(GetComponent<UnityEngine.UI.Image>().sprite.GetInstanceID().ToString()))
+		if (!PlayerPrefs.HasKey(GetComponent<UnityEngine.UI.Image>().sprite.name))
 		{
-			PlayerPrefs.SetInt(GetComponent<UnityEngine.UI.Image>().sprite.GetInstanceID().ToString(), 1);
+			PlayerPrefs.SetInt(GetComponent<UnityEngine.UI.Image>().sprite.name, 1);
 		}
 	}
 }

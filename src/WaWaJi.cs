@@ -4,7 +4,7 @@ using DG.Tweening;
 public class WaWaJi : BaseProp
 {
     /// <summary>
-    /// The tween for the claw's current move. It is paused, not killed, when a new move starts.
+    /// The tween for the claw's current move. It is killed when a new move starts.
     /// </summary>
     private Tweener tweener;
 
@@ -65,7 +65,7 @@ public class WaWaJi : BaseProp
     {
         if (tweener != null)
         {
-            tweener.Pause();
+            tweener.Kill();
         }
     }
 

@@ -159,9 +159,7 @@ public void ActionControl()
                 StartDelety(0.2f, () =>
                 {
                     OpenObj("Hua1");
-                        // Passes the end's world x to a local-space move, so the two only line up
-                        // when the parent spaces match.
-                        GetObj("Hua1").transform.DOLocalMoveX(GetObj("Hua1End").transform.position.x, 2).OnComplete(() =>
+                        GetObj("Hua1").transform.DOLocalMoveX(GetObj("Hua1End").transform.localPosition.x, 2).OnComplete(() =>
                         {
                             Singleton<UIGameManager>.Instance.ChangeBgPosition(0);
                             StartDelety(2, () =>

@@ -51,9 +51,14 @@ public class XiaoZiMove : BaseProp
             }
             else//误会
             {
-                // Stays empty if none of the three XiaoZi variants is active, and FadeOpen is then
-                // called with an empty name.
+                // Stays empty if none of the XiaoZi variants is active, and FadeOpen is then called
+                // with an empty name.
                 string name = "";
+                if (GetObj("XiaoZiJump").activeSelf)
+                {
+                    CloseObj("XiaoZiJump");
+                    name = "XiaoZiAngry";
+                }
                 if (GetObj("XiaoZi").activeSelf)
                 {
                     CloseObj("XiaoZi");
@@ -136,6 +141,11 @@ public class XiaoZiMove : BaseProp
                 OpenObj("XiaoZiJump");
                 StartDelety(0.5f, () =>
                 {
+                    // The right button pauses the ride for its ending, so the ride does not go on.
+                    if (!Singleton<UIGameManager>.Instance.scene.currentTweener.IsPlaying())
+                    {
+                        return;
+                    }
                     CloseObj("XiaoZiJump");
                     OpenObj("XiaoZi2");
                     Move2();

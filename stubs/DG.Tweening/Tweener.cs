@@ -62,6 +62,17 @@ namespace DG.Tweening
             return this;
         }
 
+        // Killing drops the tween without completing it.
+        public void Kill()
+        {
+            all.Remove(this);
+        }
+
+        public bool IsPlaying()
+        {
+            return !paused && all.Contains(this);
+        }
+
         internal static void StepAll(float dt)
         {
             foreach (Tweener t in all.ToArray())

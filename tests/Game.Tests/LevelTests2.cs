@@ -120,7 +120,9 @@ public class LevelTests2
     [InlineData(0, "逃避")]
     [InlineData(1, "误会")]
     [InlineData(2, null)]
-    public void Right_button_picks_ending(int step, string title)
+    [InlineData(0, "逃避", true)]
+    [InlineData(1, "误会", true)]
+    public void Right_button_picks_ending(int step, string title, bool midJump = false)
     {
         Ride();
         if (step > 0)
@@ -134,8 +136,17 @@ public class LevelTests2
             Host.Run(2);
             Assert.True(On("XiaoZiCapClothesDown"));
         }
+        if (midJump)
+        {
+            Drop(149, "Ground");
+            Host.Run(1.8f);
+            Assert.True(On("XiaoZiJump"));
+        }
         ui.rightBtn.GetComponent<Button>().onClick.Invoke();
         End(4, title, step > 1);
+        Host.Run(20);
+        Assert.False(On("XiaoZi2"));
+        Assert.Equal(step == 1, On("XiaoZiAngry"));
     }
 
     [Theory]

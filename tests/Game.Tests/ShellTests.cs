@@ -348,6 +348,10 @@ public class ShellTests
         Assert.Equal(1, m.maxPage);
         Assert.Empty(m.haveId);
         Assert.Same(sprites[5], m.GetSprite(1));
+        // After a restart the same sprite loads as a new object with another instance ID.
+        groups[1].peoplesList[1].sprite = new Sprite { name = "男主2" };
+        m.ChangePeopleDataGrounp(PeopleType.NanZhu);
+        Assert.Equal(new[] { groups[1].peoplesList[1].sprite.GetInstanceID() }, m.haveId);
     }
 
     [Fact]
