@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Finds an achievement's sprite by its name.
 /// </summary>
-public class AchievementManager : Singleton1<AchievementManager>
+public class AchievementManager : PersistentSingleton<AchievementManager>
 {
     public AchievementGrounp achievementGrounp;
     Dictionary<string, Sprite> sprites = new Dictionary<string, Sprite>();

@@ -11,12 +11,12 @@ public class Bird : BaseProp
 
     public void Action()
     {
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
         // The bird flies for 1.5 s, then the peck failure is shown.
-        Singleton1<UIGameManager>.Instance.isGameStart = false;
+        Singleton<UIGameManager>.Instance.isGameStart = false;
         // Only the image is hidden, so the delayed step below still runs on this object.
         CloseImage(gameObject);
         OpenObj("BirdFly2");

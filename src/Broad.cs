@@ -16,7 +16,7 @@ public class Broad : BaseProp
     //备用方案超时
     private void ShowTimer()
     {
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }

@@ -12,6 +12,6 @@ public class Coin : BaseProp
     {
         CloseObj("One");
         OpenObj("Two");
-        Singleton1<UIGameManager>.Instance.scene.num++;
+        Singleton<UIGameManager>.Instance.scene.num++;
     }
 }

@@ -70,8 +70,8 @@ public class Door : BaseProp
                                     // Marks the tutorial as done and starts level 1 in place of
                                     // showing a completion result.
                                     PlayerPrefs.SetInt("QBTutorial", 1);
-                                    Singleton1<UIGameManager>.Instance.currentLevel = 1;
-                                    Singleton1<UIGameManager>.Instance.isGameStart = true;
+                                    Singleton<UIGameManager>.Instance.currentLevel = 1;
+                                    Singleton<UIGameManager>.Instance.isGameStart = true;
                                 }
                                 else
                                 {
@@ -88,7 +88,7 @@ public class Door : BaseProp
     {
         // isGameStart is cleared before the animation so further taps are ignored until the scene
         // is reset.
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
@@ -97,7 +97,7 @@ public class Door : BaseProp
         {
             return;
         }
-        Singleton1<UIGameManager>.Instance.isGameStart = false;
+        Singleton<UIGameManager>.Instance.isGameStart = false;
         CloseImage(gameObject);
         OpenObj("BoyDoorOpen");
         OpenObj("DaLao");
@@ -111,11 +111,11 @@ public class Door : BaseProp
     }
     public void ActionGirlDoor()
     {
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
-        Singleton1<UIGameManager>.Instance.isGameStart = false;
+        Singleton<UIGameManager>.Instance.isGameStart = false;
         // Which visitor is behind the door decides the ending; with neither active the tap still
         // clears isGameStart.
         if (GetObj("WaiXing").activeSelf)

@@ -7,11 +7,11 @@ public class Dragon : BaseProp
     public void Action()
     {
         // Clearing isGameStart first blocks repeat taps while the sequence plays.
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
-        Singleton1<UIGameManager>.Instance.isGameStart = false;
+        Singleton<UIGameManager>.Instance.isGameStart = false;
         if (GetObj("Dragon").activeSelf)
         {
             // BaoQi active adds a short hurt pose before the same attack, giving a different
@@ -72,7 +72,7 @@ public class Dragon : BaseProp
                     OpenObj("CG");
                     // Scrolls the background up 1920 units, one design-screen height, to reveal
                     // the CG before success.
-                    Singleton1<UIGameManager>.Instance.scene.bg.transform.DOLocalMoveY(1920, 2).OnComplete(() =>
+                    Singleton<UIGameManager>.Instance.scene.bg.transform.DOLocalMoveY(1920, 2).OnComplete(() =>
                     {
                         GameCompelete("弱点攻击");
                     });

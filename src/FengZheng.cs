@@ -26,9 +26,9 @@ public class FengZheng : BaseProp
 
         // The gun is repeatable and only triggers on level 13; the failure swap runs on its own
         // 1.5 s timer, not after the fade.
-        if (Singleton1<UIGameManager>.Instance.currentLevel == 13)
+        if (Singleton<UIGameManager>.Instance.currentLevel == 13)
         {
-            Singleton1<UIGameManager>.Instance.isGameStart = false;
+            Singleton<UIGameManager>.Instance.isGameStart = false;
             TakeAway();
             CloseObj("XiaoLan");
             FadeOpen("XiaoLanPu", () =>

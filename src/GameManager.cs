@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// Holds level progress, audio toggles and the active hint language; Awake runs Init once, which
 /// also loads the StartGame scene.
 /// </summary>
-public class GameManager : Singleton1<GameManager>
+public class GameManager : PersistentSingleton<GameManager>
 {
     public int maxPage;
     public int currenMaxLevel;
@@ -116,12 +116,12 @@ public class GameManager : Singleton1<GameManager>
         bgm = bgm != 0 ? 0 : 1;
         if (bgm == 0)
         {
-            Singleton1<SoundManager>.Instance.MuteBgm();
+            Singleton<SoundManager>.Instance.MuteBgm();
             PlayerPrefs.SetInt("Bgm", 0);
         }
         else
         {
-            Singleton1<SoundManager>.Instance.ListenBgm();
+            Singleton<SoundManager>.Instance.ListenBgm();
             PlayerPrefs.SetInt("Bgm", 1);
         }
     }
@@ -130,12 +130,12 @@ public class GameManager : Singleton1<GameManager>
         effect = effect != 0 ? 0 : 1;
         if (effect == 0)
         {
-            Singleton1<SoundManager>.Instance.MuteEffect();
+            Singleton<SoundManager>.Instance.MuteEffect();
             PlayerPrefs.SetInt("Effect", 0);
         }
         else
         {
-            Singleton1<SoundManager>.Instance.ListenEffect();
+            Singleton<SoundManager>.Instance.ListenEffect();
             PlayerPrefs.SetInt("Effect", 1);
         }
     }
@@ -203,9 +203,9 @@ public class GameManager : Singleton1<GameManager>
     public void Reset()
     {
         Init();
-        Singleton1<AchievementManager>.Instance.Init();
-        Singleton1<ItemManager>.Instance.Init();
-        Singleton1<LocalizationManager>.Instance.Init();
+        Singleton<AchievementManager>.Instance.Init();
+        Singleton<ItemManager>.Instance.Init();
+        Singleton<LocalizationManager>.Instance.Init();
     }
     /// <summary>
     /// Returns the first recipe whose pair matches in either order, or 0 when none does; for

@@ -13,11 +13,11 @@ public class GongRen : BaseProp
 
     public void Action()
     {
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
-        Singleton1<UIGameManager>.Instance.isGameStart = false;
+        Singleton<UIGameManager>.Instance.isGameStart = false;
         GetComponent<Image>().enabled = false;
         OpenObj("GongRenFire");
         GameOver("恶作剧");
@@ -29,6 +29,6 @@ public class GongRen : BaseProp
         OpenObj("GongRenGun");
         CloseObj("FuTi");
         // The Prop on this object is what gets stored in the item pack, with no callback.
-        Singleton1<ItemPack>.Instance.PutIn(GetComponent<Prop>(), null); //放入背包
+        Singleton<ItemPack>.Instance.PutIn(GetComponent<Prop>(), null); //放入背包
     }
 }

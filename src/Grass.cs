@@ -21,7 +21,7 @@ public class Grass : BaseProp
     // 点击事件
     public void Action(int num2)
     {
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
@@ -33,7 +33,7 @@ public class Grass : BaseProp
         // check runs before the match check.
         if (clickNum >= 3)
         {
-            Singleton1<UIGameManager>.Instance.isGameStart = false;
+            Singleton<UIGameManager>.Instance.isGameStart = false;
             OpenObj("BaoAn");
             GetObj("BaoAn").transform.DOMove(GetObj("BaoAnEnd").transform.position, 2f, false).OnComplete(delegate
             {

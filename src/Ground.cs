@@ -13,11 +13,11 @@ public class Ground : BaseProp
         {
             if (GetObj("ShouHuo").activeSelf)
             {
-                Singleton1<UIGameManager>.Instance.isGameStart = false;
+                Singleton<UIGameManager>.Instance.isGameStart = false;
                 // Pauses the scene's current tween so the player stops moving right away.
                 // currentTweener must not be null at this point.
-                Singleton1<UIGameManager>.Instance.scene.currentTweener.Pause();
-                Singleton1<UIGameManager>.Instance.scene.HidePlayer();
+                Singleton<UIGameManager>.Instance.scene.currentTweener.Pause();
+                Singleton<UIGameManager>.Instance.scene.HidePlayer();
                 CloseObj("ShouHuo1");
                 OpenObj("ShouHuoAngry");
                 OpenObj("XiaoLanCry");

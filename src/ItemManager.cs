@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Finds an item's sprite by its id, as for the result of a merge.
 /// </summary>
-public class ItemManager : Singleton1<ItemManager>
+public class ItemManager : PersistentSingleton<ItemManager>
 {
     public ItemGrounp itemGrounp;
     Dictionary<int, Sprite> sprites = new Dictionary<int, Sprite>();

@@ -1,10 +1,10 @@
 /// <summary>
 /// Re-applies the saved language to GameManager's hints.
 /// </summary>
-public class LocalizationManager : Singleton1<LocalizationManager>
+public class LocalizationManager : PersistentSingleton<LocalizationManager>
 {
     public void Init()
     {
-        Singleton1<GameManager>.Instance.LoadLanguage();
+        Singleton<GameManager>.Instance.LoadLanguage();
     }
 }

@@ -17,7 +17,7 @@ public class PaiZi : BaseProp
         OpenObj("CatCafe");
         // scene.num is shared with WeatherChange, which adds one each time rain falls with no
         // other result. This is how a rain before the sign leads to the ending.
-        if (Singleton1<UIGameManager>.Instance.scene.num >= 1)
+        if (Singleton<UIGameManager>.Instance.scene.num >= 1)
         {
             StartCoroutine(Delety(0.5f, delegate
             {
@@ -44,7 +44,7 @@ public class PaiZi : BaseProp
         else
         {
             // With no rain yet the cafe sign stays up and input is unlocked again so play goes on.
-            Singleton1<UIGameManager>.Instance.isGameStart = true;
+            Singleton<UIGameManager>.Instance.isGameStart = true;
         }
     }
 }

@@ -16,11 +16,11 @@ public class Prop : MonoBehaviour, IDropHandler
         {
             return;
         }
-        int result = Singleton1<GameManager>.Instance.MergeResult(id, other.id);
+        int result = Singleton<GameManager>.Instance.MergeResult(id, other.id);
         if (result != 0)
         {
             id = result;
-            GetComponent<Image>().sprite = Singleton1<ItemManager>.Instance.GetSprite(result);
+            GetComponent<Image>().sprite = Singleton<ItemManager>.Instance.GetSprite(result);
             other.id = 0;
             other.gameObject.SetActive(false);
         }

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Plays the music and the effects; GameManager's saved Bgm and Effect settings apply at Start.
 /// </summary>
-public class SoundManager : Singleton1<SoundManager>
+public class SoundManager : PersistentSingleton<SoundManager>
 {
     public AudioSource bgm;
     public AudioSource bgm2;
@@ -13,11 +13,11 @@ public class SoundManager : Singleton1<SoundManager>
 
     private void Start()
     {
-        if (Singleton1<GameManager>.Instance.bgm == 0)
+        if (Singleton<GameManager>.Instance.bgm == 0)
         {
             MuteBgm();
         }
-        if (Singleton1<GameManager>.Instance.effect == 0)
+        if (Singleton<GameManager>.Instance.effect == 0)
         {
             MuteEffect();
         }

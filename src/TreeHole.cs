@@ -6,13 +6,13 @@ public class TreeHole : BaseProp
     //点击事件
     public void Action()
     {
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
         // The input lock is cleared before the snake fades in, so a second tap during the fade
         // does nothing.
-        Singleton1<UIGameManager>.Instance.isGameStart = false;
+        Singleton<UIGameManager>.Instance.isGameStart = false;
         FadeOpen("Snake", delegate
         {
             CloseObj("XiaoHuang");

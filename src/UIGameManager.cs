@@ -27,7 +27,7 @@ public class UIGameManager : Singleton<UIGameManager>
             return;
         }
         isGameStart = false;
-        Singleton1<GameManager>.Instance.Next();
+        Singleton<GameManager>.Instance.Next();
         success.gameObject.SetActive(true);
         success.GetSuccess(name);
     }

@@ -27,13 +27,13 @@ public class WaWaJi : BaseProp
     {
         offset = Mathf.Abs(GetObj("JiaZi").transform.position.x - GetObj("JiaZiEnd").transform.position.x);
         // One try to begin with. Coin can raise it to two.
-        Singleton1<UIGameManager>.Instance.scene.num = 1;
+        Singleton<UIGameManager>.Instance.scene.num = 1;
     }
 
     //娃娃机左mo
     public void LeftBtn()
     {
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
@@ -72,7 +72,7 @@ public class WaWaJi : BaseProp
     //娃娃机右移
     public void RightBtn()
     {
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
@@ -86,19 +86,19 @@ public class WaWaJi : BaseProp
     //下爪
     public void Down()
     {
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
         // No tries left means the drop button does nothing.
-        if (Singleton1<UIGameManager>.Instance.scene.num <= 0)
+        if (Singleton<UIGameManager>.Instance.scene.num <= 0)
         {
             return;
         }
         StopMove();
         // Input stays locked during the whole drop. Each branch below either ends the stage or
         // turns the red button back on.
-        Singleton1<UIGameManager>.Instance.isGameStart = false;
+        Singleton<UIGameManager>.Instance.isGameStart = false;
         CloseObj("RedBtn");
         OpenObj("NotBtn");
         // The boy doll is caught only in this local x range. The girl uses 640 to 740, and
@@ -130,32 +130,32 @@ public class WaWaJi : BaseProp
                                 GetObj("NanWaWa2").transform.SetParent(GetObj("LeftKuang").transform, true);
                                 OpenObj("NanWaWa2");
                                 //计数器
-                                if (Singleton1<UIGameManager>.Instance.scene.num == 2)
+                                if (Singleton<UIGameManager>.Instance.scene.num == 2)
                                 {
                                     CloseObj("Two");
                                     OpenObj("One");
                                 }
-                                if (Singleton1<UIGameManager>.Instance.scene.num == 1)
+                                if (Singleton<UIGameManager>.Instance.scene.num == 1)
                                 {
                                     CloseObj("One");
                                     OpenObj("Zero");
                                 }
-                                Singleton1<UIGameManager>.Instance.scene.num--;
+                                Singleton<UIGameManager>.Instance.scene.num--;
                                 //检查完成情况
-                                if (Singleton1<UIGameManager>.Instance.scene.num == 0 && GetObj("NvWaWa2").activeSelf && GetObj("LeftKuang").activeSelf)
+                                if (Singleton<UIGameManager>.Instance.scene.num == 0 && GetObj("NvWaWa2").activeSelf && GetObj("LeftKuang").activeSelf)
                                 {
                                     GameCompelete("娃娃");
                                 }
-                                else if (Singleton1<UIGameManager>.Instance.scene.num == 0 && GetObj("NvWaWa2").activeSelf)
+                                else if (Singleton<UIGameManager>.Instance.scene.num == 0 && GetObj("NvWaWa2").activeSelf)
                                 {
                                     OpenObj("RedBtn");
                                     CloseObj("NotBtn");
-                                    Singleton1<UIGameManager>.Instance.isGameStart = true;
+                                    Singleton<UIGameManager>.Instance.isGameStart = true;
                                 }
-                                else if(Singleton1<UIGameManager>.Instance.scene.num == 0)
+                                else if(Singleton<UIGameManager>.Instance.scene.num == 0)
                                 {
                                     print(GetObj("NanWaWa2").activeSelf);
-                                    Singleton1<UIGameManager>.Instance.scene.bg.transform.DOShakePosition(1f, new Vector3(10f, 10f), 5, 90, false, true).OnComplete(delegate 
+                                    Singleton<UIGameManager>.Instance.scene.bg.transform.DOShakePosition(1f, new Vector3(10f, 10f), 5, 90, false, true).OnComplete(delegate 
                                     {
                                         CloseObj("Zero1");
                                         CloseObj("Zero");
@@ -169,7 +169,7 @@ public class WaWaJi : BaseProp
                                     print("UIGameManager.Instance.scene.num");
                                     OpenObj("RedBtn");
                                     CloseObj("NotBtn");
-                                    Singleton1<UIGameManager>.Instance.isGameStart = true;
+                                    Singleton<UIGameManager>.Instance.isGameStart = true;
                                 }
                                 
                             });
@@ -201,33 +201,33 @@ public class WaWaJi : BaseProp
                                 GetObj("NvWaWa2").transform.SetParent(GetObj("LeftKuang").transform, true);
                                 OpenObj("NvWaWa2");
                                 //计数器
-                                if (Singleton1<UIGameManager>.Instance.scene.num == 2)
+                                if (Singleton<UIGameManager>.Instance.scene.num == 2)
                                 {
                                     CloseObj("Two");
                                     OpenObj("One");
                                 }
-                                if (Singleton1<UIGameManager>.Instance.scene.num == 1)
+                                if (Singleton<UIGameManager>.Instance.scene.num == 1)
                                 {
                                     CloseObj("One");
                                     OpenObj("Zero");
                                 }
-                                Singleton1<UIGameManager>.Instance.scene.num--;
+                                Singleton<UIGameManager>.Instance.scene.num--;
                                 //检查完成情况
-                                if (Singleton1<UIGameManager>.Instance.scene.num == 0 && GetObj("NanWaWa2").activeSelf && GetObj("LeftKuang").activeSelf)
+                                if (Singleton<UIGameManager>.Instance.scene.num == 0 && GetObj("NanWaWa2").activeSelf && GetObj("LeftKuang").activeSelf)
                                 {
                                     GameCompelete("娃娃");
                                 }
-                                else if (Singleton1<UIGameManager>.Instance.scene.num == 0 && GetObj("NanWaWa2").activeSelf)
+                                else if (Singleton<UIGameManager>.Instance.scene.num == 0 && GetObj("NanWaWa2").activeSelf)
                                 {
                                     OpenObj("RedBtn");
                                     CloseObj("NotBtn");
-                                    Singleton1<UIGameManager>.Instance.isGameStart = true;
+                                    Singleton<UIGameManager>.Instance.isGameStart = true;
                                 }
-                                else if (Singleton1<UIGameManager>.Instance.scene.num == 0)
+                                else if (Singleton<UIGameManager>.Instance.scene.num == 0)
                                 {
                                     // The girl's branch shakes with a larger amplitude than the
                                     // boy's branch.
-                                    Singleton1<UIGameManager>.Instance.scene.bg.transform.DOShakePosition(1f, new Vector3(20f, 20f), 5, 90, false, true).OnComplete(delegate
+                                    Singleton<UIGameManager>.Instance.scene.bg.transform.DOShakePosition(1f, new Vector3(20f, 20f), 5, 90, false, true).OnComplete(delegate
                                     {
                                         CloseObj("Zero1");
                                         CloseObj("Zero");
@@ -240,7 +240,7 @@ public class WaWaJi : BaseProp
                                 {
                                     OpenObj("RedBtn");
                                     CloseObj("NotBtn");
-                                    Singleton1<UIGameManager>.Instance.isGameStart = true;
+                                    Singleton<UIGameManager>.Instance.isGameStart = true;
                                 }
                             });
                         }));
@@ -264,7 +264,7 @@ public class WaWaJi : BaseProp
                         GetObj("JiaZi").GetComponent<Animator>().SetTrigger("Filed");
                         StartCoroutine(Delety(1, delegate
                         {
-                            Singleton1<UIGameManager>.Instance.scene.bg.transform.DOShakePosition(1f, new Vector3(10f, 10), 10, 90, false, true).OnComplete(delegate
+                            Singleton<UIGameManager>.Instance.scene.bg.transform.DOShakePosition(1f, new Vector3(10f, 10), 10, 90, false, true).OnComplete(delegate
                             {
                                 // The Zero1 blink chain is the only one that calls GameOver. The
                                 // other counter blinks are only visual and run at the same time.
@@ -322,14 +322,14 @@ public class WaWaJi : BaseProp
 
     public void ShowLeftKuang()
     {
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
         OpenObj("LeftKuang");
         // If tries were already used up with both dolls caught, opening the basket wins. Otherwise
         // the stage goes on.
-        if (Singleton1<UIGameManager>.Instance.scene.num == 0)
+        if (Singleton<UIGameManager>.Instance.scene.num == 0)
         {
             GameCompelete("娃娃");
         }

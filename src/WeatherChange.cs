@@ -7,18 +7,18 @@ public class WeatherChange : BaseProp
     //点击事件
     public void Action()
     {
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
         // Input stays locked while the mask slides in, and each branch below either ends the stage
         // or unlocks it again.
-        Singleton1<UIGameManager>.Instance.isGameStart = false;
+        Singleton<UIGameManager>.Instance.isGameStart = false;
         GetObj("Mask").transform.DOMove(GetObj("MaskEnd").transform.position, 1f, false).OnComplete(delegate
         {
-            if (Singleton1<SoundManager>.Instance != null)
+            if (Singleton<SoundManager>.Instance != null)
             {
-                Singleton1<SoundManager>.Instance.PlayBgm2(SoundType.Yu, true);
+                Singleton<SoundManager>.Instance.PlayBgm2(SoundType.Yu, true);
             }
             OpenObj("Yu");
             // Results are chosen from which objects are active at the moment rain arrives. Branch
@@ -108,8 +108,8 @@ public class WeatherChange : BaseProp
                 }
                 else
                 {
-                    Singleton1<UIGameManager>.Instance.isGameStart = true;
-                    Singleton1<UIGameManager>.Instance.scene.num++;
+                    Singleton<UIGameManager>.Instance.isGameStart = true;
+                    Singleton<UIGameManager>.Instance.scene.num++;
                 }
             }
         });

@@ -16,11 +16,11 @@ public class XiaoHei : BaseProp
     //点击事件
     public void Action()
     {
-        if (!Singleton1<UIGameManager>.Instance.isGameStart)
+        if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
-        Singleton1<UIGameManager>.Instance.isGameStart = false;
+        Singleton<UIGameManager>.Instance.isGameStart = false;
         // XiaoLan walks to the spot where the angry sprite is placed, then the sprites are
         // swapped.
         GetObj("XiaoLan").transform.DOMove(GetObj("XiaoLanAngry").transform.position, 2f).OnComplete(delegate

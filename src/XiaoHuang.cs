@@ -24,7 +24,7 @@ public class XiaoHuang : BaseProp
     {
         // The door card only triggers this failure on level 1; on other levels nothing happens and
         // the card is not taken.
-        if (Singleton1<UIGameManager>.Instance.currentLevel == 1)
+        if (Singleton<UIGameManager>.Instance.currentLevel == 1)
         {
             TakeAway();
             CloseImage(gameObject);
@@ -52,8 +52,8 @@ public class XiaoHuang : BaseProp
             {
                 CloseObj("Bird");
                 OpenObj("BirdFlyBread");
-                if (Singleton1<SoundManager>.Instance != null)
-                { Singleton1<SoundManager>.Instance.PlayEffect(SoundType.niaoFly); }
+                if (Singleton<SoundManager>.Instance != null)
+                { Singleton<SoundManager>.Instance.PlayEffect(SoundType.niaoFly); }
                 // The two delays run in parallel from the fade end: the swap at 1.5 s and game
                 // over at 3 s.
                 StartCoroutine(Delety(1.5f, () =>
@@ -189,7 +189,7 @@ public class XiaoHuang : BaseProp
                 else
                 {
                     gameObject.SetActive(false);
-                    Singleton1<UIGameManager>.Instance.isGameStart = true;
+                    Singleton<UIGameManager>.Instance.isGameStart = true;
                 }
             }));
 
@@ -199,7 +199,7 @@ public class XiaoHuang : BaseProp
     {
         // San and Cat are repeatable items that only act on level 14; elsewhere they are neither
         // consumed nor played.
-        if (Singleton1<UIGameManager>.Instance.currentLevel == 14)
+        if (Singleton<UIGameManager>.Instance.currentLevel == 14)
         {
             TakeAway();
             CloseObj("XiaoHuang");
@@ -216,15 +216,15 @@ public class XiaoHuang : BaseProp
     }
     void ShowCat()
     {
-        if (Singleton1<UIGameManager>.Instance.currentLevel == 14)
+        if (Singleton<UIGameManager>.Instance.currentLevel == 14)
         {
 
-            Singleton1<UIGameManager>.Instance.isGameStart = false;
+            Singleton<UIGameManager>.Instance.isGameStart = false;
             TakeAway();
             OpenObj("CatAngry");
             CloseObj("XiaoLan");
-            if (Singleton1<SoundManager>.Instance != null)
-            { Singleton1<SoundManager>.Instance.PlayEffect(SoundType.CatFire); }
+            if (Singleton<SoundManager>.Instance != null)
+            { Singleton<SoundManager>.Instance.PlayEffect(SoundType.CatFire); }
             OpenObj("XiaoLanAngry2");
             // Null is passed where the other endings give a title.
             GameOver(null);

@@ -24,6 +24,6 @@ public static class Program
 
         string ending = ui.success.gameObject.activeSelf ? "success " + ui.success.achievementImage.sprite?.name : ui.failPanel.activeSelf ? "fail " + ui.failTitle.text : "none yet";
         Console.WriteLine("== Ending: " + ending);
-        Console.WriteLine("== Max level: " + Singleton1<GameManager>.Instance.currenMaxLevel);
+        Console.WriteLine("== Max level: " + Singleton<GameManager>.Instance.currenMaxLevel);
     }
 }

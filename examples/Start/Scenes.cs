@@ -90,7 +90,7 @@ public static class Scenes
     /// </summary>
     public static UIGameManager Level(int n, string objects)
     {
-        if (!Singleton1<GameManager>.Instance)
+        if (!Singleton<GameManager>.Instance)
         {
             Boot();
         }

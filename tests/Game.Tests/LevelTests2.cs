@@ -202,7 +202,7 @@ public class LevelTests2
             l.Action();
         }
         End(21, null, true);
-        Assert.Equal(4, Singleton1<GameManager>.Instance.currenMaxLevel);
+        Assert.Equal(4, Singleton<GameManager>.Instance.currenMaxLevel);
     }
 
     [Theory]

@@ -11,7 +11,7 @@ using static Scenes;
 
 public class ShellTests
 {
-    static GameManager GM => Singleton1<GameManager>.Instance;
+    static GameManager GM => Singleton<GameManager>.Instance;
 
     static string Active => SceneManager.GetActiveScene().name;
 
@@ -52,7 +52,7 @@ public class ShellTests
             PlayerPrefs.SetInt("Bgm", 0);
             PlayerPrefs.SetInt("Effect", 0);
         });
-        SoundManager sm = Singleton1<SoundManager>.Instance;
+        SoundManager sm = Singleton<SoundManager>.Instance;
         Assert.True(sm.bgm.mute && sm.bgm2.mute && sm.effect.mute);
         GM.OnBgmBtn();
         GM.OnEffectBtn();
@@ -128,15 +128,15 @@ public class ShellTests
         PlayerPrefs.SetInt("QBcurrentMaxLevel", 7);
         PlayerPrefs.SetString("Language", "KR");
         Sprite a = new Sprite(), item = new Sprite();
-        Singleton1<AchievementManager>.Instance.achievementGrounp.achievementGrounps.Add(new AchievementData { name = "新", sprite = a });
-        Singleton1<ItemManager>.Instance.itemGrounp.items.Add(new ItemData { id = 153, sprite = item });
+        Singleton<AchievementManager>.Instance.achievementGrounp.achievementGrounps.Add(new AchievementData { name = "新", sprite = a });
+        Singleton<ItemManager>.Instance.itemGrounp.items.Add(new ItemData { id = 153, sprite = item });
         GM.Reset();
         Host.Frame();
         Assert.Equal("StartGame", Active);
         Assert.Equal(7, GM.currenMaxLevel);
         Assert.Equal("KR tip 1", GM.GetTip(1));
-        Assert.Same(a, Singleton1<AchievementManager>.Instance.GetSpAchievementByName("新"));
-        Assert.Same(item, Singleton1<ItemManager>.Instance.GetSprite(153));
+        Assert.Same(a, Singleton<AchievementManager>.Instance.GetSpAchievementByName("新"));
+        Assert.Same(item, Singleton<ItemManager>.Instance.GetSprite(153));
     }
 
     [Fact]

@@ -2,9 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// A Singleton kept across scene loads: the first copy stays, any later copy destroys itself.
-/// Singleton1&lt;T&gt;.Instance is Singleton&lt;T&gt;.Instance.
 /// </summary>
-public class Singleton1<T> : Singleton<T> where T : MonoBehaviour
+public class PersistentSingleton<T> : Singleton<T> where T : MonoBehaviour
 {
     protected override void Awake()
     {
