@@ -4,7 +4,7 @@ using UnityEngine;
 // 苹果
 public class Apple : BaseProp
 {
-	private int num;
+	private int clickNum;
 
 	private bool isClick;
 
@@ -19,8 +19,8 @@ public class Apple : BaseProp
 		if (!isClick)
 		{
 			isClick = true;
-			num++;
-			if (num >= 2)
+			clickNum++;
+			if (clickNum >= 2)
 			{
 				GetComponent<CircleCollider2D>().enabled = true;
 				base.transform.DOMoveY(GetObj("AppleEnd").transform.position.y, 2f).OnComplete(delegate

@@ -25,21 +25,21 @@ public class CG : MonoBehaviour
         {
             //根据策划 切图的比例，当前屏幕和 切图的占比。
 
-            float lastHeigh = width / m_width;
-            float lastWidth = height / m_height;
+            float widthScale = width / m_width;
+            float heightScale = height / m_height;
 
 
             //设置屏幕的尺寸 为 切图缩放对应比例上
 
             //都适配
 
-            if (lastHeigh >= lastWidth)
+            if (widthScale >= heightScale)
             {
-                transform.localScale = lastHeigh * Vector3.one;
+                transform.localScale = widthScale * Vector3.one;
             }
             else
             {
-                transform.localScale = lastWidth * Vector3.one;
+                transform.localScale = heightScale * Vector3.one;
             }
         }
 

@@ -8,11 +8,11 @@ public class DuoLa : BaseProp
     public override void PlayAction()
     {
         base.PlayAction();
-        ConstainIdOnce(109, ShowMonth);
+        ConstainIdOnce(109, ShowMouth);
         ConstainIdOnce(130, ShowJiao);
     }
 
-    void ShowMonth()
+    void ShowMouth()
     {
         OpenObj("MouthDuo");
         GetComponent<Image>().enabled = false;
@@ -44,7 +44,7 @@ public class DuoLa : BaseProp
         {
             CloseObj("DuoLaTake1");
             OpenObj("DuoLaTake2");
-            // Deactivating this object also cancels any pending coroutine from ShowMonth.
+            // Deactivating this object also cancels any pending coroutine from ShowMouth.
             gameObject.SetActive(false);
         }));
     }

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class Grass : BaseProp
 {
-    private int num;
+    private int hiddenHole;
 
     private int clickNum;
 
@@ -15,20 +15,19 @@ public class Grass : BaseProp
         base.Start();
         // Random.Range with ints excludes the upper bound, so the hidden item sits under one of
         // holes 1 to 4.
-        num = UnityEngine.Random.Range(1, 5);
+        hiddenHole = UnityEngine.Random.Range(1, 5);
     }
 
     // 点击事件
-    public void Action(int num2)
+    public void Action(int hole)
     {
         if (!Singleton<UIGameManager>.Instance.isGameStart)
         {
             return;
         }
         clickNum++;
-        int num3 = num2;
-        CloseObj("Grass" + num2);
-        OpenObj("Hole" + num3);
+        CloseObj("Grass" + hole);
+        OpenObj("Hole" + hole);
         // The third dig always ends the stage, even when it uncovers the hidden hole, because this
         // check runs before the match check.
         if (clickNum >= 3)
@@ -44,10 +43,10 @@ public class Grass : BaseProp
                 GameOver("爱护花草");
             });
         }
-        else if (num3 == num)
+        else if (hole == hiddenHole)
         {
             // The shared TongLuo object is moved onto whichever hole matched before it is shown.
-            GetObj("TongLuo").transform.position = GetObj("Hole" + num3).transform.position;
+            GetObj("TongLuo").transform.position = GetObj("Hole" + hole).transform.position;
             OpenObj("TongLuo");
         }
     }

@@ -27,23 +27,23 @@ public class Tutorial : Singleton<Tutorial>
     private void OnEnable()
     {
         HideStep();
-        steps[num-1].SetActive(true);
+        steps[step-1].SetActive(true);
     }
     /// <summary>
-    /// One-based: steps[num - 1] is the step currently shown, and OnEnable shows this step again
+    /// One-based: steps[step - 1] is the step currently shown, and OnEnable shows this step again
     /// rather than the first.
     /// </summary>
-    int num = 1;
+    int step = 1;
 
     /// <summary>
-    /// Must not be called on the last step, or steps[num - 1] goes past the array.
+    /// Must not be called on the last step, or steps[step - 1] goes past the array.
     /// </summary>
     public void Next()
     {
-        steps[num - 1].SetActive(false);
-        num++;
-        steps[num - 1].SetActive(true);
-        if (num == 3)
+        steps[step - 1].SetActive(false);
+        step++;
+        steps[step - 1].SetActive(true);
+        if (step == 3)
         { 
             // Started by name so StopMove can stop it by the same name.
             StartCoroutine("HandMove", end1);

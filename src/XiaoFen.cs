@@ -49,7 +49,7 @@ public class XiaoFen : BaseProp
             if (GetObj("XiaoLanDou").activeSelf)
             {
                 // Start position saved before the tween so XiaoFenCafe2 can walk back to it.
-                Vector3 endPos = GetObj("XiaoFenCafe").transform.position;
+                Vector3 startPos = GetObj("XiaoFenCafe").transform.position;
                 GetObj("XiaoFenCafe").transform.DOMove(GetObj("XiaoFenCafeEnd").transform.position, 2).OnComplete(() =>
                 {
                     StartCoroutine(Delety(0.2f, () =>
@@ -58,7 +58,7 @@ public class XiaoFen : BaseProp
                         OpenObj("Cafe4");
                         CloseObj("XiaoFenCafe");
                         OpenObj("XiaoFenCafe2");
-                        GetObj("XiaoFenCafe2").transform.DOMove(endPos, 2).OnComplete(() =>
+                        GetObj("XiaoFenCafe2").transform.DOMove(startPos, 2).OnComplete(() =>
                         {
                             CloseObj("XiaoFenCafe2");
                             GetComponent<Image>().enabled = true;

@@ -45,12 +45,12 @@ public class XiaoZi : BaseProp
         // Starts the cap-clothes ride from XiaoZi's current spot, so the remaining time is
         // computed from the same position.
         GetObj("XiaoZiCapClothes").transform.position = GetObj("XiaoZi").transform.position;
-        var a = GetAnimatorTimer(20, GetObj("XiaoZiCapClothes").transform.position.x, GetObj("XiaoZiEnd").transform.position.x, offset);
+        var duration = GetAnimatorTimer(20, GetObj("XiaoZiCapClothes").transform.position.x, GetObj("XiaoZiEnd").transform.position.x, offset);
         // Pausing the old ride before replacing currentTweener keeps both sprites from moving at
         // once.
         Singleton<UIGameManager>.Instance.scene.currentTweener.Pause();
         // Uses default easing, unlike the linear rides in XiaoZiMove.
-        Singleton<UIGameManager>.Instance.scene.currentTweener = GetObj("XiaoZiCapClothes").transform.DOLocalMoveX(GetObj("XiaoZiEnd").transform.localPosition.x, a).OnComplete(() =>
+        Singleton<UIGameManager>.Instance.scene.currentTweener = GetObj("XiaoZiCapClothes").transform.DOLocalMoveX(GetObj("XiaoZiEnd").transform.localPosition.x, duration).OnComplete(() =>
         {
             Singleton<UIGameManager>.Instance.isGameStart = false;
             CloseObj("XiaoZiCapClothes");

@@ -172,8 +172,8 @@ public class XiaoZiMove : BaseProp
     void Move2()
     {
         Singleton<UIGameManager>.Instance.scene.currentTweener.Pause();
-        var a = GetAnimatorTimer(15, GetObj("XiaoZi2").transform.position.x, GetObj("XiaoZiEnd").transform.position.x, offset);
-        Singleton<UIGameManager>.Instance.scene.currentTweener = GetObj("XiaoZi2").transform.DOLocalMove(GetObj("XiaoZiEnd").transform.localPosition, a).SetEase(Ease.Linear).OnComplete(() =>
+        var duration = GetAnimatorTimer(15, GetObj("XiaoZi2").transform.position.x, GetObj("XiaoZiEnd").transform.position.x, offset);
+        Singleton<UIGameManager>.Instance.scene.currentTweener = GetObj("XiaoZi2").transform.DOLocalMove(GetObj("XiaoZiEnd").transform.localPosition, duration).SetEase(Ease.Linear).OnComplete(() =>
         {
             Singleton<UIGameManager>.Instance.isGameStart = false;
             CloseObj("XiaoZi2");

@@ -77,7 +77,7 @@ public class LevelTests2
         L(12);
         Grass g = Add<Grass>("Grass");
         Host.Frame();
-        int n = (int)typeof(Grass).GetField("num", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g);
+        int n = (int)typeof(Grass).GetField("hiddenHole", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g);
         Obj("Hole" + n).transform.position = new Vector3(5, 0);
         g.Action(n % 4 + 1);
         Assert.False(On("TongLuo"));
