@@ -48,8 +48,7 @@ public class GameManager : PersistentSingleton<GameManager>
         // _TipDataGrounp unchanged, which is null on first load.
         if (PlayerPrefs.HasKey("Language"))
         {
-            string str = PlayerPrefs.GetString("Language");
-            switch (str)
+            switch (PlayerPrefs.GetString("Language"))
             {
                 case "CN":
                     _TipDataGrounp = tipDataAll.tipDataAll[0];

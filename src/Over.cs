@@ -52,12 +52,11 @@ public class Over : MonoBehaviour
 		// Linear search where the first name match wins and null or destroyed slots are skipped.
 		// It returns null when nothing matches, so CloseObj and OpenObj require the name to be
 		// present.
-		GameObject[] array = gameObjects;
-		foreach (GameObject gameObject in array)
+		foreach (GameObject obj in gameObjects)
 		{
-			if ((bool)gameObject && gameObject.name == name)
+			if ((bool)obj && obj.name == name)
 			{
-				return gameObject;
+				return obj;
 			}
 		}
 		return null;

@@ -27,8 +27,7 @@ public class PeopleChange : MonoBehaviour
 	/// </summary>
 	private void FenZu()
 	{
-		Sprite[] array = sprites;
-		foreach (Sprite sprite in array)
+		foreach (Sprite sprite in sprites)
 		{
 			if (sprite.name.Contains("男主"))
 			{
@@ -39,39 +38,39 @@ public class PeopleChange : MonoBehaviour
 			}
 			else if (sprite.name.Contains("女主"))
 			{
-				PeopleData item = new PeopleData
+				PeopleData peopleData = new PeopleData
 				{
 					name = sprite.name,
 					sprite = sprite
 				};
-				NvZhu.peoplesList.Add(item);
+				NvZhu.peoplesList.Add(peopleData);
 			}
 			else if (sprite.name.Contains("女二"))
 			{
-				PeopleData item2 = new PeopleData
+				PeopleData peopleData = new PeopleData
 				{
 					name = sprite.name,
 					sprite = sprite
 				};
-				NvEr.peoplesList.Add(item2);
+				NvEr.peoplesList.Add(peopleData);
 			}
 			else if (sprite.name.Contains("男二"))
 			{
-				PeopleData item3 = new PeopleData
+				PeopleData peopleData = new PeopleData
 				{
 					name = sprite.name,
 					sprite = sprite
 				};
-				NanEr.peoplesList.Add(item3);
+				NanEr.peoplesList.Add(peopleData);
 			}
 			else
 			{
-				PeopleData item4 = new PeopleData
+				PeopleData peopleData = new PeopleData
 				{
 					name = sprite.name,
 					sprite = sprite
 				};
-				Npc.peoplesList.Add(item4);
+				Npc.peoplesList.Add(peopleData);
 			}
 		}
 	}

@@ -20,8 +20,7 @@ public class Test : MonoBehaviour
 		// the last one wins.
 		foreach (AchievementData achievementData in achievementGrounp.achievementGrounps)
 		{
-			Sprite[] array = sprites;
-			foreach (Sprite sprite in array)
+			foreach (Sprite sprite in sprites)
 			{
 				if (sprite.name.Contains(achievementData.id.ToString()))
 				{
@@ -29,11 +28,11 @@ public class Test : MonoBehaviour
 				}
 			}
 		}
-		foreach (AchievementData achievementGrounp2 in achievementGrounp.achievementGrounps)
+		foreach (AchievementData achievementData in achievementGrounp.achievementGrounps)
 		{
-			if (!achievementGrounp2.sprite)
+			if (!achievementData.sprite)
 			{
-				print("图片为空,id为" + achievementGrounp2.id);
+				print("图片为空,id为" + achievementData.id);
 				break;
 			}
 		}
