@@ -23,10 +23,10 @@ public class Apple : BaseProp
 			if (clickNum >= 2)
 			{
 				GetComponent<CircleCollider2D>().enabled = true;
-				base.transform.DOMoveY(GetObj("AppleEnd").transform.position.y, 2f).OnComplete(delegate
+				transform.DOMoveY(GetObj("AppleEnd").transform.position.y, 2f).OnComplete(delegate
 				{
 					// If the apple was deactivated during the fall, no failure is raised.
-					if (base.gameObject.activeSelf)
+					if (gameObject.activeSelf)
 					{
 						Singleton<UIGameManager>.Instance.isGameStart = false;
 						GameOver("估算错误");
@@ -35,7 +35,7 @@ public class Apple : BaseProp
 			}
 			else
 			{
-				base.transform.DOShakePosition(1f, new UnityEngine.Vector3(10f, 0f, 0f), 4).OnComplete(delegate
+				transform.DOShakePosition(1f, new Vector3(10f, 0f, 0f), 4).OnComplete(delegate
 				{
 					isClick = false;
 				});

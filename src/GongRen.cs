@@ -29,6 +29,6 @@ public class GongRen : BaseProp
         OpenObj("GongRenGun");
         CloseObj("FuTi");
         // The Prop on this object is what gets stored in the item pack, with no callback.
-        Singleton<ItemPack>.Instance.PutIn(GetComponent<Prop>(), null); //放入背包
+        Singleton<ItemPack>.Instance.PutIn(GetComponent<Prop>()); //放入背包
     }
 }

@@ -34,7 +34,7 @@ public class Grass : BaseProp
         {
             Singleton<UIGameManager>.Instance.isGameStart = false;
             OpenObj("BaoAn");
-            GetObj("BaoAn").transform.DOMove(GetObj("BaoAnEnd").transform.position, 2f, false).OnComplete(delegate
+            GetObj("BaoAn").transform.DOMove(GetObj("BaoAnEnd").transform.position, 2f).OnComplete(delegate
             {
                 CloseObj("XiaoLan");
                 CloseObj("XiaoHuang");

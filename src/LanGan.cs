@@ -26,7 +26,7 @@ public class LanGan : BaseProp
 				// GameOver runs.
 				if (GetObj("XiaoFenYuWei").activeSelf)
 				{
-					if ((bool)Singleton<SoundManager>.Instance)
+					if (Singleton<SoundManager>.Instance)
 					{
 						Singleton<SoundManager>.Instance.PlayEffect(SoundType.huanHu);
 					}
@@ -35,7 +35,7 @@ public class LanGan : BaseProp
 				}
 				else if (GetObj("XiaoLanYuWei").activeSelf)
 				{
-					if ((bool)Singleton<SoundManager>.Instance)
+					if (Singleton<SoundManager>.Instance)
 					{
 						Singleton<SoundManager>.Instance.PlayEffect(SoundType.huanHu);
 					}
@@ -44,7 +44,7 @@ public class LanGan : BaseProp
 				}
 				else if (GetObj("XiaoLan2").activeSelf)
 				{
-					if ((bool)Singleton<SoundManager>.Instance)
+					if (Singleton<SoundManager>.Instance)
 					{
 						Singleton<SoundManager>.Instance.PlayEffect(SoundType.Xu);
 					}
@@ -53,7 +53,7 @@ public class LanGan : BaseProp
 				}
 				else
 				{
-					if ((bool)Singleton<SoundManager>.Instance)
+					if (Singleton<SoundManager>.Instance)
 					{
 						Singleton<SoundManager>.Instance.PlayEffect(SoundType.Xu);
 					}

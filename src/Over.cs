@@ -54,7 +54,7 @@ public class Over : MonoBehaviour
 		// present.
 		foreach (GameObject obj in gameObjects)
 		{
-			if ((bool)obj && obj.name == name)
+			if (obj && obj.name == name)
 			{
 				return obj;
 			}

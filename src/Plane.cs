@@ -17,7 +17,7 @@ public class Plane : BaseProp
          {
              CloseImage(gameObject);
              OpenObj("SanXiang");
-             GetObj("SanXiang").transform.DOMoveY(GetObj("SanXiangEnd").transform.position.y, 2f, false).OnComplete(delegate
+             GetObj("SanXiang").transform.DOMoveY(GetObj("SanXiangEnd").transform.position.y, 2f).OnComplete(delegate
              {
                  CloseObj("San");
                  OpenObj("San2");

@@ -8,10 +8,10 @@ public class RedBu : BaseProp
 	{
 		if (Singleton<UIGameManager>.Instance.isGameStart)
 		{
-			print(base.gameObject.name);
+			print(gameObject.name);
 			// Targets the object by its own GameObject name, so renaming it changes what FadeClose
 			// fades.
-			FadeClose(base.gameObject.name);
+			FadeClose(gameObject.name);
 		}
 	}
 }

@@ -42,7 +42,7 @@ public class WaWaJi : BaseProp
         // gives 8 * 0.5 = 4 s. If offset is 0, this divides by zero.
         timer = 8 * (Mathf.Abs(GetObj("JiaZi").transform.position.x - GetObj("JiaZiStart").transform.position.x) / offset);
         print(offset / Mathf.Abs(GetObj("JiaZi").transform.position.x - GetObj("JiaZiStart").transform.position.x));
-        tweener = GetObj("JiaZi").transform.DOMove(GetObj("JiaZiStart").transform.position, timer, false);
+        tweener = GetObj("JiaZi").transform.DOMove(GetObj("JiaZiStart").transform.position, timer);
         tweener.Play();
     }
 
@@ -56,7 +56,7 @@ public class WaWaJi : BaseProp
         // When the claw is already at JiaZiStart, timer is 0 and the tween finishes at once.
         timer = 8 * (Mathf.Abs(GetObj("JiaZi").transform.position.x - GetObj("JiaZiStart").transform.position.x) / offset);
         print(offset / Mathf.Abs(GetObj("JiaZi").transform.position.x - GetObj("JiaZiStart").transform.position.x));
-        tweener = GetObj("JiaZi").transform.DOMove(GetObj("JiaZiStart").transform.position, timer, false);
+        tweener = GetObj("JiaZi").transform.DOMove(GetObj("JiaZiStart").transform.position, timer);
         tweener.Play();
     }
 
@@ -79,7 +79,7 @@ public class WaWaJi : BaseProp
         StopMove();
         // The same scaling as LeftBtn, measured toward JiaZiEnd.
         timer = 8 * (Mathf.Abs(GetObj("JiaZi").transform.position.x - GetObj("JiaZiEnd").transform.position.x) / offset);
-        tweener = GetObj("JiaZi").transform.DOMove(GetObj("JiaZiEnd").transform.position, timer, false);
+        tweener = GetObj("JiaZi").transform.DOMove(GetObj("JiaZiEnd").transform.position, timer);
         tweener.Play(); 
     }
 
@@ -122,7 +122,7 @@ public class WaWaJi : BaseProp
                         GetObj("JiaZi").GetComponent<Animator>().SetTrigger("Success");
                         StartCoroutine(Delety(0.5f, delegate 
                         {
-                            GetObj("NanWaWa").transform.DOMove(GetObj("NanWaWaEnd").transform.position, 1, false).OnComplete(delegate
+                            GetObj("NanWaWa").transform.DOMove(GetObj("NanWaWaEnd").transform.position, 1).OnComplete(delegate
                             {
                                 CloseObj("NanWaWa");
                                 // With worldPositionStays set to true, the doll keeps its screen
@@ -155,7 +155,7 @@ public class WaWaJi : BaseProp
                                 else if(Singleton<UIGameManager>.Instance.scene.num == 0)
                                 {
                                     print(GetObj("NanWaWa2").activeSelf);
-                                    Singleton<UIGameManager>.Instance.scene.bg.transform.DOShakePosition(1f, new Vector3(10f, 10f), 5, 90, false, true).OnComplete(delegate 
+                                    Singleton<UIGameManager>.Instance.scene.bg.transform.DOShakePosition(1f, new Vector3(10f, 10f), 5).OnComplete(delegate 
                                     {
                                         CloseObj("Zero1");
                                         CloseObj("Zero");
@@ -195,7 +195,7 @@ public class WaWaJi : BaseProp
                         StartCoroutine(Delety(0.5f, delegate
                         {
                             // The girl flies to the same drop spot, NanWaWaEnd, as the boy.
-                            GetObj("NvWaWa").transform.DOMove(GetObj("NanWaWaEnd").transform.position, 1, false).OnComplete(delegate
+                            GetObj("NvWaWa").transform.DOMove(GetObj("NanWaWaEnd").transform.position, 1).OnComplete(delegate
                             {
                                 CloseObj("NvWaWa");
                                 GetObj("NvWaWa2").transform.SetParent(GetObj("LeftKuang").transform, true);
@@ -227,7 +227,7 @@ public class WaWaJi : BaseProp
                                 {
                                     // The girl's branch shakes with a larger amplitude than the
                                     // boy's branch.
-                                    Singleton<UIGameManager>.Instance.scene.bg.transform.DOShakePosition(1f, new Vector3(20f, 20f), 5, 90, false, true).OnComplete(delegate
+                                    Singleton<UIGameManager>.Instance.scene.bg.transform.DOShakePosition(1f, new Vector3(20f, 20f), 5).OnComplete(delegate
                                     {
                                         CloseObj("Zero1");
                                         CloseObj("Zero");
@@ -264,7 +264,7 @@ public class WaWaJi : BaseProp
                         GetObj("JiaZi").GetComponent<Animator>().SetTrigger("Filed");
                         StartCoroutine(Delety(1, delegate
                         {
-                            Singleton<UIGameManager>.Instance.scene.bg.transform.DOShakePosition(1f, new Vector3(10f, 10), 10, 90, false, true).OnComplete(delegate
+                            Singleton<UIGameManager>.Instance.scene.bg.transform.DOShakePosition(1f, new Vector3(10f, 10), 10).OnComplete(delegate
                             {
                                 // The Zero1 blink chain is the only one that calls GameOver. The
                                 // other counter blinks are only visual and run at the same time.
@@ -287,7 +287,7 @@ public class WaWaJi : BaseProp
                                     {
                                         FadeOpen("Zero", delegate
                                         {
-                                            FadeClose("Zero", null, true);
+                                            FadeClose("Zero");
                                         });
                                     }, false);
                                 }
@@ -297,7 +297,7 @@ public class WaWaJi : BaseProp
                                     {
                                         FadeOpen("Two", delegate
                                         {
-                                            FadeClose("Two", null, true);
+                                            FadeClose("Two");
                                         });
                                     }, false);
                                 }
@@ -307,7 +307,7 @@ public class WaWaJi : BaseProp
                                     {
                                         FadeOpen("One", delegate
                                         {
-                                            FadeClose("One", null, true);
+                                            FadeClose("One");
                                         });
                                     }, false);
                                 }

@@ -14,7 +14,7 @@ public class WeatherChange : BaseProp
         // Input stays locked while the mask slides in, and each branch below either ends the stage
         // or unlocks it again.
         Singleton<UIGameManager>.Instance.isGameStart = false;
-        GetObj("Mask").transform.DOMove(GetObj("MaskEnd").transform.position, 1f, false).OnComplete(delegate
+        GetObj("Mask").transform.DOMove(GetObj("MaskEnd").transform.position, 1f).OnComplete(delegate
         {
             if (Singleton<SoundManager>.Instance != null)
             {
@@ -99,8 +99,8 @@ public class WeatherChange : BaseProp
                                 OpenObj("XiaoLanXiu");
                                 OpenObj("DoorOpen");
                                 CloseObj("DoorClose");
-                                FadeClose("XiaoHuangTui", null, true);
-                                FadeClose("XiaoLanXiu", null, true);
+                                FadeClose("XiaoHuangTui");
+                                FadeClose("XiaoLanXiu");
                                 GameCompelete("去猫咖啦");
                             }));
                         });

@@ -15,10 +15,10 @@ public class XiaoFenZa : BaseProp
 		GetComponent<Image>().enabled = false;
 		// The large XiaoFenZa takes this prop's position. It is also mirrored to match when this
 		// prop is turned 180° around Y.
-		GetObj("XiaoFenZa").transform.position = base.transform.position;
+		GetObj("XiaoFenZa").transform.position = transform.position;
 		OpenObj("XiaoFenZa");
 		// Approximately tolerates float error in the stored euler angle.
-		if (Mathf.Approximately(base.transform.eulerAngles.y, 180f))
+		if (Mathf.Approximately(transform.eulerAngles.y, 180f))
 		{
 			GetObj("XiaoFenZa").transform.rotation = Quaternion.Euler(0f, 180f, 0f);
 		}
@@ -35,7 +35,7 @@ public class XiaoFenZa : BaseProp
 				{
 					CloseObj("ShuCongOff");
 					OpenObj("ShuCongOn");
-					if ((bool)Singleton<SoundManager>.Instance)
+					if (Singleton<SoundManager>.Instance)
 					{
 						Singleton<SoundManager>.Instance.PlayEffect(SoundType.BaShu);
 					}
@@ -49,7 +49,7 @@ public class XiaoFenZa : BaseProp
 				{
 					CloseObj("ShuCongOff");
 					OpenObj("ShuCongOn");
-					if ((bool)Singleton<SoundManager>.Instance)
+					if (Singleton<SoundManager>.Instance)
 					{
 						Singleton<SoundManager>.Instance.PlayEffect(SoundType.BaShu);
 					}
@@ -70,7 +70,7 @@ public class XiaoFenZa : BaseProp
 				CloseObj("XiaoZi");
 				FadeOpen("XiaoZiShuang", delegate
 				{
-					if ((bool)Singleton<SoundManager>.Instance)
+					if (Singleton<SoundManager>.Instance)
 					{
 						Singleton<SoundManager>.Instance.PlayEffect(SoundType.BaShu);
 					}

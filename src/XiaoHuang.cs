@@ -178,8 +178,8 @@ public class XiaoHuang : BaseProp
         {
             StartCoroutine(Delety(1, () =>
             {
-                FadeClose("XiaoHuangCos", null);
-                FadeClose("XiaoLanXiu", null);
+                FadeClose("XiaoHuangCos");
+                FadeClose("XiaoLanXiu");
                 // Succeeds only when neither XiaoZi form is showing; otherwise this prop is hidden
                 // and input reopens so the level continues.
                 if (!GetObj("XiaoZiXi").activeSelf && !GetObj("XiaoZi").activeSelf)

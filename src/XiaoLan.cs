@@ -144,7 +144,7 @@ public class XiaoLan : BaseProp
 			// Mirrors CatAngry around Y before showing it, so it faces the other way.
 			GetObj("CatAngry").transform.rotation = Quaternion.Euler(0f, 180f, 0f);
 			OpenObj("CatAngry");
-			CloseImage(base.gameObject);
+			CloseImage(gameObject);
 			OpenObj("XiaoLanAngry2");
 			GameOver();
 		}
@@ -256,7 +256,7 @@ public class XiaoLan : BaseProp
 							CloseObj("XiaoLanBaoTake");
 							// Unity's bool conversion skips the bgm2 pause when no SoundManager
 							// exists or it has been destroyed.
-							if ((bool) Singleton<SoundManager>.Instance)
+							if (Singleton<SoundManager>.Instance)
 							{
 								Singleton<SoundManager>.Instance.bgm2.Pause();
 							}
