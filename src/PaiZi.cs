@@ -8,8 +8,8 @@ public class PaiZi : BaseProp
     public override void PlayAction()
     {
         base.PlayAction();
-        // Runs when item 163 is used here. The cat-cafe ending needs scene.num to be at least 1.
-        ConstainIdOver(163, ShowCat);
+        // Runs when the cat is used here. The cat-cafe ending needs scene.num to be at least 1.
+        ConstainIdOver((int)Ids.Cat, ShowCat);
     }
     private void ShowCat()
     {

@@ -16,7 +16,7 @@ public class XiaoLan : BaseProp
 		ConstainIdOver(155, ShowCat);
 		ConstainIdOver(113, ShowCos);
 		ConstainIdOver(114, ShowCosCat);
-		ConstainIdRepeat(163, ShowCat2);
+		ConstainIdRepeat((int)Ids.Cat, ShowCat2);
 		// Swaps XiaoLan and Cat together, so both change to their alternate sprites in the same
 		// step.
 		ConstainIdOnce(137, delegate
@@ -135,7 +135,7 @@ public class XiaoLan : BaseProp
 	// 再次出现猫
 	private void ShowCat2()
 	{
-		// Acts only in level 14, so id 163 does nothing elsewhere. isGameStart is cleared first,
+		// Acts only in level 14, so the cat does nothing elsewhere. isGameStart is cleared first,
 		// which makes props that check it ignore taps during the ending.
 		if (Singleton<UIGameManager>.Instance.currentLevel == 14)
 		{
