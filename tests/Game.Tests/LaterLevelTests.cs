@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Scenes;
 
-public class LevelTests2
+public class LaterLevelTests
 {
     // One scene holding every object the props of L11-L21 name; tests switch extra ones on.
     const string U = "Giraffe Grass Grass1 Grass2 Grass3 Grass4 BaoAnEnd XiaoLan XiaoHuang XiaoZiEnd XiaoFen XiaoHuangBei GanTan XiaoHuangRunEnd Ground FengShanClose Hua1End ShouHuo1 ZhuZi LanGan CaoZongGan ZhuZiEnd Zui Desk Phone XiaoHuangErJI Cloud Mask MaskEnd Cafe DoorClose Plane SanXiangEnd PaiZi StopBtn DiaoHuanBadDown1 DiaoHuanBadDown2 XiaoLanArea XiaoHei Cat BirdArea Bird LightEnd CatPuEnd XiaoFenCafeEnd WaWa2End"
